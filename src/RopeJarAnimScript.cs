@@ -34,11 +34,11 @@ public class RopeJarAnimScript : MonoBehaviour {
 
 
 	void onComp3(){
-		iTween.MoveTo (this.transform.gameObject, iTween.Hash (moveaxis, movefrom, "time",movetime, "delay", delay, "easeType", "easeInOutQuad", "OnComplete","onComp4"));
+		iTween.MoveTo (this.transform.gameObject, iTween.Hash (moveaxis, moveto, "time",movetime, "delay", delay, "easeType", "easeInOutQuad", "OnComplete","onComp4"));
 	}
 
 	void onComp4(){
 		
-		iTween.MoveTo (this.transform.gameObject, iTween.Hash (moveaxis, moveto, "time",movetime, "delay", delay, "easeType", "easeInOutQuad", "OnComplete","onComp3"));		
+		iTween.MoveTo (this.transform.gameObject, iTween.Hash (moveaxis, movefrom, "time",movetime, "delay", delay, "easeType", "easeInOutQuad", "OnComplete","onComp3"));		
 	}
 }

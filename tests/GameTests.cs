@@ -57,9 +57,9 @@ public class GameTests {
         Assert.Equal(-3.75, Find("Jar").localRotation.eulerAngles.z, 2);
         Play("frames 250");
         Assert.Equal(30, Find("Jar").localRotation.eulerAngles.z, 3);
-        Assert.Equal(0, Find("Block").position.y, 3);
-        Play("frames 150");
         Assert.Equal(5, Find("Block").position.y, 3);
+        Play("frames 150");
+        Assert.Equal(0, Find("Block").position.y, 3);
     }
 
     [Fact]
