@@ -14,10 +14,10 @@ public class PauseGame : MonoBehaviour {
 
     private GameObject playerCar;
 
-    private bool clicckpau;
+    private bool canPause;
 
     void Start () {
-        clicckpau = false;
+        canPause = false;
         StaticVariables.gamePaused = false;
         playAreaUI = GameObject.Find("PlayAreaControls");
         pausePanel = GameObject.Find("PauseGame");
@@ -31,11 +31,11 @@ public class PauseGame : MonoBehaviour {
             // the delay.
             Invoke ("Gopaus",6);
         } else {
-            clicckpau = true;
+            canPause = true;
         }
     }
     void Gopaus(){
-        clicckpau = true;
+        canPause = true;
     }
     void Update () {
         // H and J freeze and resume play without hiding the controls or showing the pause panel.
@@ -50,8 +50,8 @@ public class PauseGame : MonoBehaviour {
         if (Input.GetMouseButtonUp (0)) {
             // The activeInHierarchy checks stop a hidden button's screen area from reacting to
             // clicks.
-            if (Btn_Pause.GetScreenRect ().Contains (Input.mousePosition) && Btn_Pause.gameObject.activeInHierarchy && clicckpau) {
-                if (clicckpau) {
+            if (Btn_Pause.GetScreenRect ().Contains (Input.mousePosition) && Btn_Pause.gameObject.activeInHierarchy && canPause) {
+                if (canPause) {
                     StaticVariables.gamePaused = true;
                 }
                 CarUserControl.carKinematicStop.StopPauseCar(playAreaUI,pausePanel);
