@@ -14,10 +14,10 @@ public class Toppled : MonoBehaviour {
 
   }
 
-  void OnTriggerEnter(Collider toppled) {
+  void OnTriggerEnter(Collider other) {
 
     // Only contact with an object tagged Ground counts as a crash.
-    if(toppled.gameObject.tag == "Ground") {
+    if(other.gameObject.tag == "Ground") {
 
       print("Toppled");
 
