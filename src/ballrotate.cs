@@ -4,7 +4,7 @@ public class ballrotate : MonoBehaviour {
 	public float miny;
 	public float maxy;
 	public float ballspeed;
-	private bool positionactive = false;
+	private bool movingDown = false;
 	private float minvalue= 0.02f;
 	private float maxvalue = 0.05f;
 
@@ -17,7 +17,7 @@ public class ballrotate : MonoBehaviour {
 	void Update () {
 		transform.Rotate (0, 0, 200 * Time.deltaTime);
 
-		if (positionactive == false) {
+		if (movingDown == false) {
 
 			// Moves ballspeed units each frame, not each second, so vertical speed follows the
 			// frame rate.
@@ -29,10 +29,10 @@ public class ballrotate : MonoBehaviour {
 		}
 		// Limits are checked after moving, so the ball may pass one by up to a step.
 		if (transform.position.y <= miny) {
-			positionactive = false;
+			movingDown = false;
 		}
 		if (transform.position.y > maxy) {
-			positionactive = true;
+			movingDown = true;
 		}
 
 	}
